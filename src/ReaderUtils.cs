@@ -1,0 +1,3 @@
+// Imported by Globals.cs.
+namespace ReaderUtils {
+}
