@@ -6,14 +6,15 @@ namespace BLSoft {
     public class IniFile {
 
         private string path;
+        private List<string> lines;
 
         public IniFile(string path) {
             this.path = path;
+            lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
         }
 
         public T ReadValue<T>(string section, string key, T defaultValue) {
-            List<string> lines = ReadLines();
-            int i = Find(lines, section, key, out _);
+            int i = Find(section, key, out _);
             try {
                 return i < 0 ? defaultValue : (T)Convert.ChangeType(lines[i].Substring(lines[i].IndexOf('=') + 1), typeof(T));
             } catch (SystemException) {
@@ -22,9 +23,8 @@ namespace BLSoft {
         }
 
         public void WriteValue(string section, string key, object value) {
-            List<string> lines = ReadLines();
             string line = key + "=" + value;
-            int i = Find(lines, section, key, out int end);
+            int i = Find(section, key, out int end);
             if (i >= 0) {
                 lines[i] = line;
             } else if (end >= 0) {
@@ -36,12 +36,8 @@ namespace BLSoft {
             File.WriteAllLines(path, lines);
         }
 
-        private List<string> ReadLines() {
-            return File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
-        }
-
         // end: after the section, or -1 if it is missing
-        private static int Find(List<string> lines, string section, string key, out int end) {
+        private int Find(string section, string key, out int end) {
             end = -1;
             bool inSection = false;
             for (int i = 0; i < lines.Count; i++) {
