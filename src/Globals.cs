@@ -9,7 +9,7 @@ namespace dummyReader {
     public class Globals {
 
         public static string dataDir = Directory.CreateDirectory(Application.CommonAppDataPath).Parent.FullName;
-        private static string settingsINI = string.Concat(dataDir, "\\settings.ini");
+        private static string settingsINI = dataDir + "\\settings.ini";
 
 		// Shared variables
         public static string MySQLServer = "localhost";
